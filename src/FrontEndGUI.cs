@@ -15,8 +15,8 @@ public partial class FrontEndGUI : MonoBehaviour
             {
                 String numString = null;
 
-                // Slot 18 holds the player-count menu's highlight. Index 0 means 1 player.
-                int numPlayers = gameData.menuItemHighlighted[18] + 1;
+                // Index 0 means 1 player.
+                int numPlayers = gameData.menuItemHighlighted[(int)Menu.NumPlayersMenu] + 1;
 
                 // On touch devices the touchscreen covers one player only when there are at most 2
                 // players. From 3 players up, every player needs a controller.
@@ -120,7 +120,7 @@ public partial class FrontEndGUI : MonoBehaviour
                             // with 1 controller needs 3 - 1 = 2 more. This branch only runs when
                             // controllers < numPlayers, so the result is never negative, and 0
                             // means the last player takes the keyboard.
-                            int moreNeeded = gameData.menuItemHighlighted[18] - inputManager.numGamepadsConnected;
+                            int moreNeeded = gameData.menuItemHighlighted[(int)Menu.NumPlayersMenu] - inputManager.numGamepadsConnected;
                             if (moreNeeded > 1)
                             {
                                 numString = "Connect at least " + moreNeeded + " more Game Controllers for " + numPlayers + " player mode.";
@@ -159,7 +159,7 @@ public partial class FrontEndGUI : MonoBehaviour
             }
             else if (gameData.menuStack[gameData.menuStackDepth] == FrontEndGUI.Menu.RecordsClearRecordsMenu)
             {                
-                int item = gameData.menuItemHighlighted[7];
+                int item = gameData.menuItemHighlighted[(int)Menu.RecordsClearRecordsMenu];
                 
                 // Items other than 1 and 2 leave helpString null, so the fallback text is used.
                 switch(item)
@@ -178,23 +178,23 @@ public partial class FrontEndGUI : MonoBehaviour
             }
             else if (gameData.menuStack[gameData.menuStackDepth] == FrontEndGUI.Menu.RecordsClearRecordConfirmationMenu)
             {
-                if (gameData.menuItemHighlighted[8] == 1)
+                if (gameData.menuItemHighlighted[(int)Menu.RecordsClearRecordConfirmationMenu] == 1)
                 {
                     // levelIndex is zero-based, so it is shown plus one.
                     helpString = "Really clear " + GameData.levelSetLevelPrefix[(int)gameData.gameSetupFrontEnd.levelSet] + " " + (1 + gameData.gameSetupFrontEnd.levelIndex) + "'s Local Records 2 to 10?\n\nWARNING! This cannot be undone.";
                 }
-                else if (gameData.menuItemHighlighted[8] == 2)
+                else if (gameData.menuItemHighlighted[(int)Menu.RecordsClearRecordConfirmationMenu] == 2)
                 {
                     helpString = "Really clear " + GameData.levelSetLevelPrefix[(int)gameData.gameSetupFrontEnd.levelSet] + " " + (1 + gameData.gameSetupFrontEnd.levelIndex) + "'s Local Top 10 and delete its record replay?\n\nWARNING! This cannot be undone.";
                 }
             }            
             else if (gameData.menuStack[gameData.menuStackDepth] == FrontEndGUI.Menu.RecordsClearRunningRecordConfirmationMenu)
             {
-                if (gameData.menuItemHighlighted[9] == 1)
+                if (gameData.menuItemHighlighted[(int)Menu.RecordsClearRunningRecordConfirmationMenu] == 1)
                 {
                     helpString = "Really clear the Running Mission's Local Records 2 to 10?\n\nWARNING! This cannot be undone.";
                 }
-                else if (gameData.menuItemHighlighted[9] == 2)
+                else if (gameData.menuItemHighlighted[(int)Menu.RecordsClearRunningRecordConfirmationMenu] == 2)
                 {
                     helpString = "Really clear the Running Mission's Local Top 10?\n\nWARNING! This cannot be undone.";
                 }
@@ -217,7 +217,7 @@ public partial class FrontEndGUI : MonoBehaviour
                     onlineLeaderboardString = "Online Leaderboards are not supported in this demo version - so why not grab the full game on Google Play!";                
                 }
 
-                int item = gameData.menuItemHighlighted[11];
+                int item = gameData.menuItemHighlighted[(int)Menu.OptionsMenu];
                 switch (item)
                 {
                     case 0:
@@ -276,7 +276,7 @@ public partial class FrontEndGUI : MonoBehaviour
                 
                 // Indexes from numKeys up are past the key list, and those items get the reset
                 // text.
-                if (gameData.menuItemHighlighted[13] < keyboardSetup.numKeys)
+                if (gameData.menuItemHighlighted[(int)Menu.KeyboardSetupMenu] < keyboardSetup.numKeys)
                 {
                     if (keyboardSetup.editingKey)
                     {
@@ -294,7 +294,7 @@ public partial class FrontEndGUI : MonoBehaviour
             }
             else if (gameData.menuStack[gameData.menuStackDepth] == FrontEndGUI.Menu.VideoOptionsMenu)
             {
-                int item = gameData.menuItemHighlighted[14];
+                int item = gameData.menuItemHighlighted[(int)Menu.VideoOptionsMenu];
                 switch (item)
                 {
                     case 0:
@@ -321,13 +321,13 @@ public partial class FrontEndGUI : MonoBehaviour
             {
                 // When nobody is signed in, every item after the first shows the sign-in prompt
                 // instead of its own help.
-                if (gameData.menuItemHighlighted[1] > 0 && !gameData.APlayerIsSignedIn())
+                if (gameData.menuItemHighlighted[(int)Menu.RecordsLocalOrOnlineMenu] > 0 && !gameData.APlayerIsSignedIn())
                 {
                     helpString = "Tap to sign in. You may need to sign in with Google Play if this does not work as expected.";
                 }
                 else
                 {
-                    int item = gameData.menuItemHighlighted[1];
+                    int item = gameData.menuItemHighlighted[(int)Menu.RecordsLocalOrOnlineMenu];
                     switch (item)
                     {
                         case 0:
@@ -367,7 +367,7 @@ public partial class FrontEndGUI : MonoBehaviour
             // value, so at most one branch sets helpString, just as with one unbroken chain.
             if (gameData.menuStack[gameData.menuStackDepth] == FrontEndGUI.Menu.RecordsGameModeMenu)
             {
-                int item = gameData.menuItemHighlighted[2];
+                int item = gameData.menuItemHighlighted[(int)Menu.RecordsGameModeMenu];
                 switch (item)
                 {
                     case 0: // missions
@@ -390,7 +390,7 @@ public partial class FrontEndGUI : MonoBehaviour
             
             if (gameData.menuStack[gameData.menuStackDepth] == FrontEndGUI.Menu.RecordsOverallAndRunningMissionRecordMenu)
             {
-                int item = gameData.menuItemHighlighted[4];
+                int item = gameData.menuItemHighlighted[(int)Menu.RecordsOverallAndRunningMissionRecordMenu];
                 switch (item)
                 {
                     case 0:
@@ -435,7 +435,7 @@ public partial class FrontEndGUI : MonoBehaviour
                 // text.
                 if (showingRestrictedGameModesOnGameModeMenu)
                 {
-                    if (gameData.menuItemHighlighted[20] == 0) // mission
+                    if (gameData.menuItemHighlighted[(int)Menu.GameModeMenu] == 0) // mission
                     {
                         helpString = "The main single player and co-op multiplayer game. Earn up to 3 stars on each level for an overall score, or go for a single run running score.\n\nKill all enemies and collect all fixed pods for 2 stars; do so without losing a life for 3 stars.";
                     }
@@ -446,7 +446,7 @@ public partial class FrontEndGUI : MonoBehaviour
                 }
                 else
                 {
-                    int item = gameData.menuItemHighlighted[20];
+                    int item = gameData.menuItemHighlighted[(int)Menu.GameModeMenu];
                     switch (item)
                     {
                         case 0:
@@ -480,7 +480,7 @@ public partial class FrontEndGUI : MonoBehaviour
 #endregion
             else if (gameData.menuStack[gameData.menuStackDepth] == FrontEndGUI.Menu.GameOptionsMenu)
             {
-                int item = gameData.menuItemHighlighted[23];
+                int item = gameData.menuItemHighlighted[(int)Menu.GameOptionsMenu];
                 // Items without a case here, including 0, leave helpString null, so the fallback
                 // text is used.
                 switch (item)
@@ -534,7 +534,7 @@ public partial class FrontEndGUI : MonoBehaviour
                 // This sentence is left open, and each case below finishes it.
                 helpString = "The full game is out now on Steam! It's also out on iOS (iPhone + iPad) and Android!\n\nSelect this to see the ";
                 
-                switch (gameData.menuItemHighlighted[25])
+                switch (gameData.menuItemHighlighted[(int)Menu.UnlockFullGameMenu])
                 {
                     case 0: // Steam
                     {
