@@ -609,15 +609,15 @@ public partial class FrontEndGUI : MonoBehaviour
             // width. Safe area and overscan are taken off each side before doubling, then 50 more
             // is removed. Example: size 540 at 16:9 gives 960; with safe area 20 and no overscan
             // this is 2 * 940 - 50 = 1830.
-            float thisDimension = 2 * (theCamera.orthographicSize * theCamera.aspect - gameData.safeAreaSize - gameData.overscanCompensation) - 50;
+            float lineWidth = 2 * (theCamera.orthographicSize * theCamera.aspect - gameData.safeAreaSize - gameData.overscanCompensation) - 50;
             // The same value serves as the world-space width and the wrap width in pixels.
-            helpText.pixelLineWidth = (int)thisDimension;
+            helpText.pixelLineWidth = (int)lineWidth;
             // The text is set before the width test below, so numPixelsWide reflects this string.
             helpText.SetText(helpString);
 
             // Text at least 50 narrower than the wrap width (under 1780 in the example) is centred
             // at x = 0. Wider text is placed at x = 25.
-            if (helpText.numPixelsWide < thisDimension - 50)
+            if (helpText.numPixelsWide < lineWidth - 50)
             {
                 pos.x = 0;
             }
